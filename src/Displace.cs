@@ -1,0 +1,30 @@
+using UnityEngine;
+
+[ExecuteInEditMode]
+[RequireComponent(typeof (WaterBase))]
+public class Displace : MonoBehaviour
+{
+    WaterBase waterBase;
+
+    public void Start()
+	{
+		if (!waterBase)
+		{
+			waterBase = (WaterBase) gameObject.GetComponent(typeof(WaterBase));
+		}
+	}
+	/// <summary>
+	/// Shader keywords are global, so enabling or disabling any Displace switches displacement for
+	/// all shaders.
+	/// </summary>
+	public void OnEnable()
+	{
+		Shader.EnableKeyword("WATER_VERTEX_DISPLACEMENT_ON");
+		Shader.DisableKeyword("WATER_VERTEX_DISPLACEMENT_OFF");
+	}
+	public void OnDisable()
+	{
+		Shader.EnableKeyword("WATER_VERTEX_DISPLACEMENT_OFF");
+		Shader.DisableKeyword("WATER_VERTEX_DISPLACEMENT_ON");
+	}
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+/// <summary>
+/// Inherits the keyword switching from Displace unchanged.
+/// </summary>
+[ExecuteInEditMode]
+[RequireComponent (typeof (WaterBase))]
+public class GerstnerDisplace : Displace
+{
+}
