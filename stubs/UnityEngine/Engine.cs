@@ -89,7 +89,7 @@ namespace UnityEngine
         }
 
         // A script's exception is logged and the frame goes on, as in the engine.
-        internal static void Run(Action action)
+        public static void Run(Action action)
         {
             try
             {
