@@ -574,10 +574,10 @@ public class GunSelection : MonoBehaviour {
         if (tempGold >= 2000)
         {
             tempGold = tempGold - 5;
-            // This writes the "m5Gun" key; the AK47 unlock shown on later visits comes from
-            // "ak47GunPreference".
-            m5Gun = 6;
-            PlayerPrefs.SetInt("m5Gun", m5Gun);
+            // Gamecontroller reads "ak47Gun" == 4 for the AK47; the unlock shown on later visits
+            // comes from "ak47GunPreference".
+            ak47Gun = 4;
+            PlayerPrefs.SetInt("ak47Gun", ak47Gun);
             PlayerPrefs.Save();
 
             Gamecontroller.score = tempGold;

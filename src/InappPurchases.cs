@@ -424,7 +424,7 @@ public class InappPurchases : MonoBehaviour
 		}
 		else if(Pid=="level10")
 		{
-            PlayerPrefs.SetInt("l9v",1);
+            PlayerPrefs.SetInt("lv9",1);
 		}
 		else if(Pid=="level12")
 		{
@@ -488,7 +488,7 @@ public class InappPurchases : MonoBehaviour
 		}
 		else if(Pid=="level28")
 		{
-            PlayerPrefs.SetInt("lv127",1);
+            PlayerPrefs.SetInt("lv27",1);
 		}
 		else if(Pid=="level29")
 		{

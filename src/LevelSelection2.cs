@@ -87,6 +87,7 @@ public class LevelSelection2 : MonoBehaviour
             unlock28.SetActive(false);
             unlock29.SetActive(false);
             unlock30.SetActive(false);
+            levelPurchasePanel.SetActive(false);
 
         }
 
@@ -174,6 +175,7 @@ public class LevelSelection2 : MonoBehaviour
     {
         StartCoroutine("gameplay");
         loading.SetActive(true);
+        levelPanel.SetActive(false);
         LevelSelection.LevelNo = 23;
         ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
     }
