@@ -36,7 +36,7 @@ public static class Player
     }
 
     // Carries out one typed line; false when it is not known.
-    static bool Run(string line)
+    public static bool Run(string line)
     {
         var words = line.Split(' ');
         double seconds;

@@ -1,4 +1,0 @@
-using Xunit;
-
-// The engine's state is static, so the tests run one at a time.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
