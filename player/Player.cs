@@ -75,7 +75,7 @@ public static class Player
     }
 
     // A button: a public method of a script in the scene, then a frame.
-    public static bool Press(string button)
+    static bool Press(string button)
     {
         foreach (var script in Scripts())
         {
@@ -96,7 +96,7 @@ public static class Player
     }
 
     // The scene's name, the active objects that the scripts' fields hold, each Text, and the banners.
-    public static string Screen()
+    static string Screen()
     {
         var shown = new List<string>();
         var texts = new List<string>();
