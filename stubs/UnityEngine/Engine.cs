@@ -26,7 +26,7 @@ namespace UnityEngine
             frame++;
             float scaled = dt * Time.timeScale;
             Time.now = Time.Round(Time.now + scaled);
-            foreach (var b in Behaviours())
+            foreach (var b in Object.FindObjectsOfType<Behaviour>())
             {
                 if (!b.awoken && b.gameObject.activeInHierarchy && !b.destroyed)
                 {
@@ -38,7 +38,7 @@ namespace UnityEngine
                     }
                 }
             }
-            foreach (var b in Behaviours())
+            foreach (var b in Object.FindObjectsOfType<Behaviour>())
             {
                 if (b.awoken && !b.started && b.isActiveAndEnabled)
                 {
@@ -46,7 +46,7 @@ namespace UnityEngine
                     b.Send("Start");
                 }
             }
-            foreach (var b in Behaviours())
+            foreach (var b in Object.FindObjectsOfType<Behaviour>())
             {
                 if (b.started && b.isActiveAndEnabled)
                 {
@@ -65,11 +65,6 @@ namespace UnityEngine
             {
                 body.transform.position = body.transform.position + body.velocity * scaled;
             }
-        }
-
-        static Behaviour[] Behaviours()
-        {
-            return objects.ToArray().SelectMany(g => g.components.OfType<Behaviour>()).ToArray();
         }
 
         // The script's parameterless method of that name, public or private, in it or a base class.
