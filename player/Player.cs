@@ -53,6 +53,7 @@ public static class Player
             Engine.heldKeys.Add(KeyCode.Escape);
             Engine.Step(frame);
             Engine.heldKeys.Remove(KeyCode.Escape);
+            Engine.Step(frame);
             return true;
         }
         var game = Object.FindObjectsOfType<Gamecontroller>().FirstOrDefault();

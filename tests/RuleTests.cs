@@ -85,7 +85,6 @@ public class RuleTests : GameTest
             SceneSelection.sceneNo = mode;
             Open(scenes[mode - 1]);
             Do("esc");
-            Frame();
             Assert.Equal("Startmenu", Scene);
         }
     }
