@@ -665,14 +665,14 @@ public class Gamecontroller : MonoBehaviour {
 	public void PlayerScore()
 	{
 		// Awards 100 per kill by comparing the live "Enemy" count with the last count seen. Two
-		// kills in one frame drop the count by 2 but still add only 100, since this branch runs
-		// once per frame. Example: 5 enemies last frame, 3 now, gives +100 and the baseline
-		// becomes 3.
+		// kills in one frame drop the count by 2 and add 200. Example: 5 enemies last frame, 3
+		// now, gives +200 and the baseline becomes 3.
 		if (enemies.Length < temptotalEnemy)
 		{
+			int kills = temptotalEnemy - enemies.Length;
 			temptotalEnemy = enemies.Length;
 			 score = int.Parse("" + PlayerPrefs.GetInt("TotalScore"));
-			score = score + 100;
+			score = score + 100 * kills;
             PlayerPrefs.SetInt ("TotalScore", score);
 		   
 		   totalScore.text = "" + PlayerPrefs.GetInt ("TotalScore");	

@@ -489,11 +489,13 @@ public class GunSelection : MonoBehaviour {
 
         }
 
-        // This runs on every press, whatever the purchase result, while "rv" is 1. The flag is not
-        // cleared here, so each press adds another 50 to Gamecontroller.score.
+        // This runs on a press, whatever the purchase result, while "rv" is 1. The flag is cleared
+        // here, so the 50 is added once, to the working balance that later writes build on.
         if (PlayerPrefs.GetInt("rv") ==1)
         {
-            Gamecontroller.score = Gamecontroller.score + 50;
+            PlayerPrefs.SetInt("rv", 0);
+            tempGold = tempGold + 50;
+            Gamecontroller.score = tempGold;
             PlayerPrefs.SetInt("TotalScore", Gamecontroller.score);
             PlayerPrefs.Save();
 

@@ -28,9 +28,9 @@ public class Menu : MonoBehaviour {
 
 	// Update is called once per frame
 	void Update () {
-		// Held Escape reopens the exit panel and replays the click on every frame. Unlike exited,
-		// it shows no interstitial.
-		if(Input.GetKey (KeyCode.Escape) == true){
+		// Escape opens the exit panel and plays the click once, on the frame it is pressed. Unlike
+		// exited, it shows no interstitial.
+		if(Input.GetKeyDown (KeyCode.Escape) == true){
 
 			exitPanel.SetActive (true);
 			buttons.SetActive (false);

@@ -130,7 +130,8 @@ public class JobTests : GameTest
         Do("kill");
         Assert.Equal(100, TotalScore);
         Assert.False(Shown("cleared"));
-        Do("kill");
+        // Two kills in one frame score 100 each.
+        UnityEngine.Object.Destroy(GameObject.FindGameObjectWithTag("Enemy"));
         Do("kill");
         Assert.Equal(300, TotalScore);
         Assert.True(Shown("cleared"));
@@ -233,6 +234,20 @@ public class JobTests : GameTest
         LevelSelection.LevelNo = 1;
         Open("lv-1");
         Assert.All(keys, k => Assert.True(GameObject.Find(k).GetComponent<WeaponBehavior>().haveWeapon));
+    }
+
+    [Fact]
+    public void TheShotgunButtonPaysARewardOnceAndKeepsIt()
+    {
+        PlayerPrefs.SetInt("TotalScore", 900);
+        PlayerPrefs.SetInt("rv", 1);
+        Open("GunSelection");
+        Do("ShotGunBuyButton");
+        Do("ShotGunBuyButton");
+        Assert.Equal(950, TotalScore);
+        PlayerPrefs.SetInt("cash1", 1);
+        Frame();
+        Assert.Equal(3950, TotalScore);
     }
 
     [Theory]
@@ -353,6 +368,23 @@ public class JobTests : GameTest
         Assert.Equal("ab", done);
         Frame();
         Assert.Equal("ab", done);
+
+        // An ad callback queues from its own thread while the frames run.
+        int count = 0;
+        var callbacks = new System.Threading.Thread(() =>
+        {
+            for (int i = 0; i < 5000000; i++)
+            {
+                handler.executeOnMainThread(() => count++);
+            }
+        });
+        callbacks.Start();
+        while (callbacks.IsAlive)
+        {
+            Frame();
+        }
+        Frame();
+        Assert.Equal(5000000, count);
         handler.removeFromParent();
         Assert.False(handler);
     }

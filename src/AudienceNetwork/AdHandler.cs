@@ -10,14 +10,20 @@ namespace AudienceNetwork
 
 		public void executeOnMainThread( Action action )
 		{
-			executeOnMainThreadQueue.Enqueue( action );
+			lock( executeOnMainThreadQueue )
+			{
+				executeOnMainThreadQueue.Enqueue( action );
+			}
 		}
 
 		private void Update()
 		{
-			while( executeOnMainThreadQueue.Count > 0 )
+			lock( executeOnMainThreadQueue )
 			{
-				executeOnMainThreadQueue.Dequeue()();
+				while( executeOnMainThreadQueue.Count > 0 )
+				{
+					executeOnMainThreadQueue.Dequeue()();
+				}
 			}
 		}
 

@@ -17,13 +17,18 @@ namespace UnityEngine
 
         // The keys the host holds down.
         public static HashSet<KeyCode> heldKeys = new HashSet<KeyCode>();
+        // Those held this frame and not the one before.
+        internal static HashSet<KeyCode> pressedKeys = new HashSet<KeyCode>();
+        static HashSet<KeyCode> lastHeldKeys = new HashSet<KeyCode>();
 
-        // One frame: a requested scene load, the clock, new components' Awake, OnEnable and Start,
-        // every Update, the coroutines and the bodies' movement.
+        // One frame: a requested scene load, the clock, the keys pressed, new components' Awake,
+        // OnEnable and Start, every Update, the coroutines and the bodies' movement.
         public static void Step(float dt)
         {
             SceneManager.LoadPending();
             frame++;
+            pressedKeys = new HashSet<KeyCode>(heldKeys.Except(lastHeldKeys));
+            lastHeldKeys = new HashSet<KeyCode>(heldKeys);
             float scaled = dt * Time.timeScale;
             Time.now = Time.Round(Time.now + scaled);
             foreach (var b in Object.FindObjectsOfType<Behaviour>())
@@ -222,6 +227,11 @@ namespace UnityEngine
         public static bool GetKey(KeyCode key)
         {
             return Engine.heldKeys.Contains(key);
+        }
+
+        public static bool GetKeyDown(KeyCode key)
+        {
+            return Engine.pressedKeys.Contains(key);
         }
     }
 
