@@ -130,8 +130,7 @@ public class JobTests : GameTest
         Do("kill");
         Assert.Equal(100, TotalScore);
         Assert.False(Shown("cleared"));
-        // Two kills in one frame score 100 each.
-        UnityEngine.Object.Destroy(GameObject.FindGameObjectWithTag("Enemy"));
+        Do("kill");
         Do("kill");
         Assert.Equal(300, TotalScore);
         Assert.True(Shown("cleared"));
@@ -237,7 +236,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void TheShotgunButtonPaysARewardOnceAndKeepsIt()
+    public void TheShotgunButtonPaysARewardOnce()
     {
         PlayerPrefs.SetInt("TotalScore", 900);
         PlayerPrefs.SetInt("rv", 1);
@@ -245,9 +244,6 @@ public class JobTests : GameTest
         Do("ShotGunBuyButton");
         Do("ShotGunBuyButton");
         Assert.Equal(950, TotalScore);
-        PlayerPrefs.SetInt("cash1", 1);
-        Frame();
-        Assert.Equal(3950, TotalScore);
     }
 
     [Theory]

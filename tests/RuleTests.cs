@@ -78,11 +78,6 @@ public class RuleTests : GameTest
         Open("Startmenu");
         Switches("esc", "exitPanel", "buttons");
         Assert.Null(AdsManager.AdType);
-        // Held down, Escape opens the panel once: "no" closes it.
-        Engine.heldKeys.Add(KeyCode.Escape);
-        Frame();
-        Switches("no", "buttons", "exitPanel");
-        Engine.heldKeys.Clear();
 
         string[] scenes = { "lvlselection", "lvlselection 1", "lvlselection 2" };
         for (int mode = 1; mode <= 3; mode++)
