@@ -17,18 +17,15 @@ namespace UnityEngine
 
         // The keys the host holds down.
         public static HashSet<KeyCode> heldKeys = new HashSet<KeyCode>();
-        // Those held this frame and not the one before.
-        internal static HashSet<KeyCode> pressedKeys = new HashSet<KeyCode>();
-        static HashSet<KeyCode> lastHeldKeys = new HashSet<KeyCode>();
+        // Those held at the end of the last frame; a key held now and not then is pressed.
+        internal static HashSet<KeyCode> lastHeldKeys = new HashSet<KeyCode>();
 
-        // One frame: a requested scene load, the clock, the keys pressed, new components' Awake,
-        // OnEnable and Start, every Update, the coroutines and the bodies' movement.
+        // One frame: a requested scene load, the clock, new components' Awake, OnEnable and Start,
+        // every Update, the coroutines, the bodies' movement and the keys held.
         public static void Step(float dt)
         {
             SceneManager.LoadPending();
             frame++;
-            pressedKeys = new HashSet<KeyCode>(heldKeys.Except(lastHeldKeys));
-            lastHeldKeys = new HashSet<KeyCode>(heldKeys);
             float scaled = dt * Time.timeScale;
             Time.now = Time.Round(Time.now + scaled);
             foreach (var b in Object.FindObjectsOfType<Behaviour>())
@@ -70,6 +67,7 @@ namespace UnityEngine
             {
                 body.transform.position = body.transform.position + body.velocity * scaled;
             }
+            lastHeldKeys = new HashSet<KeyCode>(heldKeys);
         }
 
         // The script's parameterless method of that name, public or private, in it or a base class.
@@ -231,7 +229,7 @@ namespace UnityEngine
 
         public static bool GetKeyDown(KeyCode key)
         {
-            return Engine.pressedKeys.Contains(key);
+            return Engine.heldKeys.Contains(key) && !Engine.lastHeldKeys.Contains(key);
         }
     }
 
