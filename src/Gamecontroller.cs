@@ -25,7 +25,7 @@ public class Gamecontroller : MonoBehaviour {
 
 	int counter;
 	public AudioClip click;
-	GameObject ausioSource;
+	GameObject audioSource;
 	bool checklvl;
 	bool mybool;
 	
@@ -498,7 +498,7 @@ public class Gamecontroller : MonoBehaviour {
 		
         // This looks up the object named "Click" by name. The button handlers below depend on it
         // having an AudioSource.
-        ausioSource = GameObject.Find("Click");
+        audioSource = GameObject.Find("Click");
 
 
         
@@ -726,7 +726,7 @@ public class Gamecontroller : MonoBehaviour {
 	/// </summary>
 	public void next()
 	{
-		ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+		audioSource.GetComponent<AudioSource>().PlayOneShot(click);
         Application.LoadLevel("Scenes");
    
        
@@ -737,7 +737,7 @@ public class Gamecontroller : MonoBehaviour {
 	/// </summary>
 	public void resume()
 	{
-		ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+		audioSource.GetComponent<AudioSource>().PlayOneShot(click);
 		paused.gameObject.SetActive(false);
 
         G11.gameObject.SetActive(true);
@@ -770,13 +770,13 @@ public class Gamecontroller : MonoBehaviour {
     }
 	public void scene()
 	{
-		ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+		audioSource.GetComponent<AudioSource>().PlayOneShot(click);
             Application.LoadLevel("Scenes");
       	}
 
 	public void home()
 	{
-		ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+		audioSource.GetComponent<AudioSource>().PlayOneShot(click);
 		 Application.LoadLevel(0);
       } 
 
@@ -786,7 +786,7 @@ public class Gamecontroller : MonoBehaviour {
 	public void rate()
 	{
         Application.OpenURL("https://play.google.com/store/apps/details?id=com.example.missiongame");
-		ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+		audioSource.GetComponent<AudioSource>().PlayOneShot(click);
 	}
 
 	/// <summary>
@@ -795,7 +795,7 @@ public class Gamecontroller : MonoBehaviour {
 	/// </summary>
 	public void pausebtn()
 	{
-		ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+		audioSource.GetComponent<AudioSource>().PlayOneShot(click);
 		paused.gameObject.SetActive(true);
 
         G11.gameObject.SetActive(false);

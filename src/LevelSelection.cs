@@ -22,7 +22,7 @@ public class LevelSelection : MonoBehaviour {
     GameObject l9;
     GameObject l10;
     public AudioClip click;
-    GameObject ausioSource;
+    GameObject audioSource;
 
     public GameObject levelPanel;
 
@@ -56,7 +56,7 @@ public class LevelSelection : MonoBehaviour {
         LevelNo = 0;
         // GameObject.Find returns only active objects by exact name; if "Click" is absent or
         // inactive, every click sound call fails.
-        ausioSource = GameObject.Find("Click");
+        audioSource = GameObject.Find("Click");
         
         // The lock objects are found by name, so they must be active with names "2".."10" when
         // Start runs. Update uses them only under the same sceneNo check.
@@ -96,7 +96,7 @@ public class LevelSelection : MonoBehaviour {
         if(Input.GetKey(KeyCode.Escape))
         {
             Application.LoadLevel("Startmenu");
-            ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+            audioSource.GetComponent<AudioSource>().PlayOneShot(click);
         }
         // Polled every frame: saving "lvN" as 1 hides the lock on level N+1. Calling
         // SetActive(false) again on a hidden lock has no effect.
@@ -159,7 +159,7 @@ public class LevelSelection : MonoBehaviour {
         loading.SetActive(true);
         levelPanel.SetActive(false);
         LevelNo = 1;
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
     }
 
     public void lv2()
@@ -168,7 +168,7 @@ public class LevelSelection : MonoBehaviour {
         loading.SetActive(true);
         levelPanel.SetActive(false);
         LevelNo = 2;
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
     }
 
     public void lv3()
@@ -177,7 +177,7 @@ public class LevelSelection : MonoBehaviour {
         loading.SetActive(true);
         levelPanel.SetActive(false);
         LevelNo = 3;
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
     }
 
     public void lv4()
@@ -186,7 +186,7 @@ public class LevelSelection : MonoBehaviour {
         loading.SetActive(true);
         levelPanel.SetActive(false);
         LevelNo = 4;
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
     }
 
     public void lv5()
@@ -195,7 +195,7 @@ public class LevelSelection : MonoBehaviour {
         loading.SetActive(true);
         levelPanel.SetActive(false);
         LevelNo = 5;
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
     }
 
     public void lv6()
@@ -204,7 +204,7 @@ public class LevelSelection : MonoBehaviour {
         loading.SetActive(true);
         levelPanel.SetActive(false);
         LevelNo = 6;
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
     }
 
     public void lv7()
@@ -213,7 +213,7 @@ public class LevelSelection : MonoBehaviour {
         loading.SetActive(true);
         levelPanel.SetActive(false);
         LevelNo = 7;
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
     }
 
     public void lv8()
@@ -222,7 +222,7 @@ public class LevelSelection : MonoBehaviour {
         loading.SetActive(true);
         levelPanel.SetActive(false);
         LevelNo = 8;
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
     }
 
     public void lv9()
@@ -231,7 +231,7 @@ public class LevelSelection : MonoBehaviour {
         loading.SetActive(true);
         levelPanel.SetActive(false);
         LevelNo = 9;
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
     }
 
     public void lv10()
@@ -240,13 +240,13 @@ public class LevelSelection : MonoBehaviour {
         loading.SetActive(true);
         levelPanel.SetActive(false);
         LevelNo = 10;
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
     }
 
     public void back()
     {
         Application.LoadLevel("Scenes");
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
         AdsManager.Instance.ShowLevelPauseCompleteQuitAds(AdsTypeAndDefaultSetting.levelcomplete);
     }
 

@@ -25,7 +25,7 @@ public class LevelSelection1 : MonoBehaviour {
 
 	public AudioClip click;
 
-	GameObject ausioSource;
+	GameObject audioSource;
 
 	public GameObject levelPanel;
 
@@ -62,7 +62,7 @@ public class LevelSelection1 : MonoBehaviour {
 		// Stays 0 until a level button sets it, so a number from an earlier visit is not reused.
 		LevelSelection.LevelNo = 0; 
 
-		ausioSource = GameObject.Find("Click");
+		audioSource = GameObject.Find("Click");
 
 		// GameObject.Find returns only active objects, so these lookups must run before Update
 		// deactivates any of them. Outside mode 2 the fields stay null.
@@ -99,7 +99,7 @@ public class LevelSelection1 : MonoBehaviour {
 		if (Input.GetKey (KeyCode.Escape) == true) {
 		
 			Application.LoadLevel("Startmenu");
-			ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+			audioSource.GetComponent<AudioSource>().PlayOneShot(click);
 		
 		}
 		// A stored 1 under lvN hides the object named N+1, e.g. lv11 hides "12". GetInt returns 0
@@ -149,7 +149,7 @@ public class LevelSelection1 : MonoBehaviour {
 		levelPanel.SetActive (false);
 		LevelSelection.LevelNo = 11;
 	
-		ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+		audioSource.GetComponent<AudioSource>().PlayOneShot(click);
 	}
 	public void lv12()
 	{
@@ -157,7 +157,7 @@ public class LevelSelection1 : MonoBehaviour {
 		loading.SetActive(true);
 		levelPanel.SetActive (false);
 		LevelSelection.LevelNo = 12;
-		ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+		audioSource.GetComponent<AudioSource>().PlayOneShot(click);
 	}
 	public void lv13()
 	{
@@ -165,7 +165,7 @@ public class LevelSelection1 : MonoBehaviour {
 		loading.SetActive(true);
 		levelPanel.SetActive (false);
 		LevelSelection.LevelNo = 13;
-		ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+		audioSource.GetComponent<AudioSource>().PlayOneShot(click);
 	}
 	public void lv14()
 	{
@@ -173,7 +173,7 @@ public class LevelSelection1 : MonoBehaviour {
 		loading.SetActive(true);
 		levelPanel.SetActive (false);
 		LevelSelection.LevelNo = 14;
-		ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+		audioSource.GetComponent<AudioSource>().PlayOneShot(click);
 	}
 	public void lv15()
 	{
@@ -181,7 +181,7 @@ public class LevelSelection1 : MonoBehaviour {
 		loading.SetActive(true);
 		levelPanel.SetActive (false);
 		LevelSelection.LevelNo = 15;
-		ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+		audioSource.GetComponent<AudioSource>().PlayOneShot(click);
 	}
 	public void lv16()
 	{
@@ -189,7 +189,7 @@ public class LevelSelection1 : MonoBehaviour {
 		loading.SetActive(true);
 		levelPanel.SetActive (false);
 		LevelSelection.LevelNo = 16;
-		ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+		audioSource.GetComponent<AudioSource>().PlayOneShot(click);
 	}
 	public void lv17()
 	{
@@ -197,7 +197,7 @@ public class LevelSelection1 : MonoBehaviour {
 		loading.SetActive(true);
 		levelPanel.SetActive (false);
 		LevelSelection.LevelNo = 17;
-		ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+		audioSource.GetComponent<AudioSource>().PlayOneShot(click);
 	}
 	public void lv18()
 	{
@@ -205,7 +205,7 @@ public class LevelSelection1 : MonoBehaviour {
 		loading.SetActive(true);
 		levelPanel.SetActive (false);
 		LevelSelection.LevelNo = 18;
-		ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+		audioSource.GetComponent<AudioSource>().PlayOneShot(click);
 	}
 	public void lv19()
 	{
@@ -213,7 +213,7 @@ public class LevelSelection1 : MonoBehaviour {
 		loading.SetActive(true);
 		levelPanel.SetActive (false);
 		LevelSelection.LevelNo = 19;
-		ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+		audioSource.GetComponent<AudioSource>().PlayOneShot(click);
 	}
 	public void lv20()
 	{
@@ -221,13 +221,13 @@ public class LevelSelection1 : MonoBehaviour {
 		loading.SetActive(true);
 		levelPanel.SetActive (false);
 		LevelSelection.LevelNo = 20;
-		ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+		audioSource.GetComponent<AudioSource>().PlayOneShot(click);
 	}
 	public void back()
 	{
 		
 		Application.LoadLevel("Scenes");
-		ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+		audioSource.GetComponent<AudioSource>().PlayOneShot(click);
 		AdsManager.Instance.ShowLevelPauseCompleteQuitAds(AdsTypeAndDefaultSetting.levelcomplete);
 	}
 

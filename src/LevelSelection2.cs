@@ -25,7 +25,7 @@ public class LevelSelection2 : MonoBehaviour
 
     public AudioClip click;
 
-    GameObject ausioSource;
+    GameObject audioSource;
 
     public GameObject levelPanel;
 
@@ -61,7 +61,7 @@ public class LevelSelection2 : MonoBehaviour
         // Stays 0 until a level button sets it, so a number from an earlier visit is not reused.
         LevelSelection.LevelNo = 0;
       
-        ausioSource = GameObject.Find("Click");
+        audioSource = GameObject.Find("Click");
 
 
         // GameObject.Find returns only active objects, so these lookups must run before Update
@@ -102,7 +102,7 @@ public class LevelSelection2 : MonoBehaviour
         {
 
             Application.LoadLevel("Startmenu");
-            ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+            audioSource.GetComponent<AudioSource>().PlayOneShot(click);
 
         }
         // A stored 1 under lvN hides the object named N+1, e.g. lv21 hides "22" and lv29 hides
@@ -161,7 +161,7 @@ public class LevelSelection2 : MonoBehaviour
         loading.SetActive(true);
         levelPanel.SetActive(false);
         LevelSelection.LevelNo = 21;
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
     }
     public void lv22()
     {
@@ -169,7 +169,7 @@ public class LevelSelection2 : MonoBehaviour
         loading.SetActive(true);
         levelPanel.SetActive(false);
         LevelSelection.LevelNo = 22;
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
     }
     public void lv23()
     {
@@ -177,7 +177,7 @@ public class LevelSelection2 : MonoBehaviour
         loading.SetActive(true);
         levelPanel.SetActive(false);
         LevelSelection.LevelNo = 23;
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
     }
     public void lv24()
     {
@@ -185,7 +185,7 @@ public class LevelSelection2 : MonoBehaviour
         loading.SetActive(true);
         levelPanel.SetActive(false);
         LevelSelection.LevelNo = 24;
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
     }
     public void lv25()
     {
@@ -193,7 +193,7 @@ public class LevelSelection2 : MonoBehaviour
         loading.SetActive(true);
         levelPanel.SetActive(false);
         LevelSelection.LevelNo = 25;
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
     }
     public void lv26()
     {
@@ -201,7 +201,7 @@ public class LevelSelection2 : MonoBehaviour
         loading.SetActive(true);
         levelPanel.SetActive(false);
         LevelSelection.LevelNo = 26;
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
     }
     public void lv27()
     {
@@ -209,7 +209,7 @@ public class LevelSelection2 : MonoBehaviour
         loading.SetActive(true);
         levelPanel.SetActive(false);
         LevelSelection.LevelNo = 27;
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
     }
     public void lv28()
     {
@@ -217,7 +217,7 @@ public class LevelSelection2 : MonoBehaviour
         loading.SetActive(true);
         levelPanel.SetActive(false);
         LevelSelection.LevelNo = 28;
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
     }
     public void lv29()
     {
@@ -225,7 +225,7 @@ public class LevelSelection2 : MonoBehaviour
         loading.SetActive(true);
         levelPanel.SetActive(false);
         LevelSelection.LevelNo = 29;
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
     }
     public void lv30()
     {
@@ -233,7 +233,7 @@ public class LevelSelection2 : MonoBehaviour
         loading.SetActive(true);
         levelPanel.SetActive(false);
         LevelSelection.LevelNo = 30;
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
     }
     /// <summary>
     /// Leaves for the "Scenes" screen and shows the level-complete interstitial.
@@ -242,7 +242,7 @@ public class LevelSelection2 : MonoBehaviour
     {
 
         Application.LoadLevel("Scenes");
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
         AdsManager.Instance.ShowLevelPauseCompleteQuitAds(AdsTypeAndDefaultSetting.levelcomplete);
     }
 

@@ -11,11 +11,11 @@ public class Menu : MonoBehaviour {
 
 	public AudioClip click;
 
-	GameObject ausioSource;
+	GameObject audioSource;
 	// Use this for initialization
 	void Start () {
 		Time.timeScale = 1;
-		ausioSource = GameObject.Find("Click");
+		audioSource = GameObject.Find("Click");
 		AdsManager.Instance.HideAdmobLargeBannerAtBottomRight ();
 		AdsManager.Instance.HideAdmobLargeBannerAtBottomLeft ();
 		AdsManager.Instance.HideAdmobSmallBannerAtTopRight ();
@@ -34,7 +34,7 @@ public class Menu : MonoBehaviour {
 
 			exitPanel.SetActive (true);
 			buttons.SetActive (false);
-			ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+			audioSource.GetComponent<AudioSource>().PlayOneShot(click);
 		}
 	}
 
@@ -46,7 +46,7 @@ public class Menu : MonoBehaviour {
 		exitPanel.SetActive (true);
 
 		buttons.SetActive (false);
-		ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+		audioSource.GetComponent<AudioSource>().PlayOneShot(click);
 		AdsManager.Instance.ShowLevelPauseCompleteQuitAds(AdsTypeAndDefaultSetting.levelcomplete);
 	}
 
@@ -58,7 +58,7 @@ public class Menu : MonoBehaviour {
 
 		Application.Quit();
 
-		ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+		audioSource.GetComponent<AudioSource>().PlayOneShot(click);
 	}
 
 	public void no(){
@@ -67,19 +67,19 @@ public class Menu : MonoBehaviour {
 
 		exitPanel.SetActive (false);
 
-		ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+		audioSource.GetComponent<AudioSource>().PlayOneShot(click);
 	}
 
 	public void play(){
 		Application.LoadLevel("Scenes");
 
-		ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+		audioSource.GetComponent<AudioSource>().PlayOneShot(click);
 	}
 
 	public void rate(){
 		Application.OpenURL ("https://play.google.com/store/apps/details?id=com.lanbenia.kingswatkiller");
 
-		ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+		audioSource.GetComponent<AudioSource>().PlayOneShot(click);
 
 
 	}
@@ -94,7 +94,7 @@ public class Menu : MonoBehaviour {
 	public void More(){
 		
 		Application.OpenURL ("https://play.google.com/store/apps/developer?id=M.G.K");
-		ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+		audioSource.GetComponent<AudioSource>().PlayOneShot(click);
 	
 	}
 	public void Privacy(){

@@ -6,7 +6,7 @@ public class SceneSelection : MonoBehaviour {
 
 	public AudioClip click;
 
-	GameObject ausioSource;
+	GameObject audioSource;
 	public GameObject warningPanel;
 	public GameObject scenePanel;
 	public GameObject InformationPanel1;
@@ -28,7 +28,7 @@ public class SceneSelection : MonoBehaviour {
 		AdsManager.Instance.ShowAdmobSmallBannerTopLeft ();  // สำหรับ small banner admob 
 		AdsManager.Instance.ShowAdmobSmallBannerTopRight ();  // สำหรับ small banner admob
 		AdsManager.Instance.ShowAdmobLergeBannerAtBottomRight_As_Small ();
-		ausioSource = GameObject.Find("Click");
+		audioSource = GameObject.Find("Click");
 		// Reset on every visit so a mode chosen earlier does not carry over.
 		sceneNo = 0;
 
@@ -44,7 +44,7 @@ public class SceneSelection : MonoBehaviour {
 		InformationPanel1.SetActive (true);
 		scenePanel.SetActive (false);
 		sceneNo = 1;
-		ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+		audioSource.GetComponent<AudioSource>().PlayOneShot(click);
 		print (sceneNo);
 
 	}
@@ -54,7 +54,7 @@ public class SceneSelection : MonoBehaviour {
 		InformationPanel2.SetActive (true);
         scenePanel.SetActive (false);
 		sceneNo = 2;
-		ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+		audioSource.GetComponent<AudioSource>().PlayOneShot(click);
 		print (sceneNo);
 	}
 	public void Mode3()
@@ -63,14 +63,14 @@ public class SceneSelection : MonoBehaviour {
 		InformationPanel3.SetActive (true);
         scenePanel.SetActive (false);
 		sceneNo = 3;
-		ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+		audioSource.GetComponent<AudioSource>().PlayOneShot(click);
 		print (sceneNo);
 	}
 	public void back()
 	{
 		
 		Application.LoadLevel("Startmenu");
-		ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+		audioSource.GetComponent<AudioSource>().PlayOneShot(click);
 		AdsManager.Instance.ShowLevelPauseCompleteQuitAds(AdsTypeAndDefaultSetting.levelcomplete);
 		
 	}
@@ -78,7 +78,7 @@ public class SceneSelection : MonoBehaviour {
 	{
 		warningPanel.SetActive (false);
 		scenePanel.SetActive (true);
-		ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+		audioSource.GetComponent<AudioSource>().PlayOneShot(click);
 		}
 		  /// <summary>
 		  /// Ok1 to Ok3 load the selection scenes for modes 1 to 3. sceneNo must already be set by
@@ -86,14 +86,14 @@ public class SceneSelection : MonoBehaviour {
 		  /// </summary>
 		  public void GameObjectiveOk1(){
 		 Application.LoadLevel("lvlselection");
-		 ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+		 audioSource.GetComponent<AudioSource>().PlayOneShot(click);
 		 }
 		  public void GameObjectiveOk2(){
 		 Application.LoadLevel("lvlselection 1");
-		 ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+		 audioSource.GetComponent<AudioSource>().PlayOneShot(click);
 		 }
 		  public void GameObjectiveOk3(){
 		 Application.LoadLevel("lvlselection 2");
-		 ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+		 audioSource.GetComponent<AudioSource>().PlayOneShot(click);
 		 }
 	}
