@@ -27,7 +27,7 @@ public class Gamecontroller : MonoBehaviour {
 	public AudioClip click;
 	GameObject audioSource;
 	bool checklvl;
-	bool mybool;
+	bool failShown;
 	
 	public Text  totalScore;
 	int temp;
@@ -491,7 +491,7 @@ public class Gamecontroller : MonoBehaviour {
         }
 
 
-		mybool = false;
+		failShown = false;
 		
 		checklvl = false;
 		lvlfailled = false;
@@ -523,9 +523,9 @@ public class Gamecontroller : MonoBehaviour {
         enemies = GameObject.FindGameObjectsWithTag("Enemy");
 
 
-        // lvlfailled is static and is raised from outside this class. mybool and the reset inside
+        // lvlfailled is static and is raised from outside this class. failShown and the reset inside
         // GameFailFun keep the fail screen from being rebuilt every frame.
-        if (lvlfailled && !mybool)
+        if (lvlfailled && !failShown)
         {
             GameFailFun();
 
@@ -816,7 +816,7 @@ public class Gamecontroller : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// This runs once per failure. mybool blocks further calls from Update, and lvlfailled is
+	/// This runs once per failure. failShown blocks further calls from Update, and lvlfailled is
 	/// cleared so the static flag does not carry into the next scene load. Start also clears it.
 	/// </summary>
 	public void GameFailFun()
@@ -833,7 +833,7 @@ public class Gamecontroller : MonoBehaviour {
        
 
         Time.timeScale = 0;
-		mybool = true;
+		failShown = true;
 		lvlfailled = false;
 
         AdsManager.Instance.ShowAdmobSmallBannerTopLeft();
