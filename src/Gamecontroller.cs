@@ -671,7 +671,7 @@ public class Gamecontroller : MonoBehaviour {
 		{
 			int kills = temptotalEnemy - enemies.Length;
 			temptotalEnemy = enemies.Length;
-			 score = int.Parse("" + PlayerPrefs.GetInt("TotalScore"));
+			 score = PlayerPrefs.GetInt("TotalScore");
 			score = score + 100 * kills;
             PlayerPrefs.SetInt ("TotalScore", score);
 		   
@@ -700,7 +700,7 @@ public class Gamecontroller : MonoBehaviour {
 
         // Gold is read back from PlayerPrefs before adding, so the stored total grows by 50 per
         // clear. Example: 120 stored becomes 170.
-        gold = int.Parse("" + PlayerPrefs.GetInt("gold"));
+        gold = PlayerPrefs.GetInt("gold");
         gold = gold + 50;
         
         PlayerPrefs.SetInt("gold", gold);
